@@ -62,6 +62,12 @@ namespace ICImagingControl3 {
         public virtual extern void DrawFrameEllipse([In()] int Color, [In()] int x0, [In()] int y0, [In()] int x1, [In()] int y1);
     }
     
+    [ComImport()]
+    [Guid("E0110BE7-EBF0-4612-B2F8-817194557E14")]
+    [CoClass(typeof(OverlayBitmapClass))]
+    public interface OverlayBitmap : IOverlayBitmap {
+    }
+    
     /// <summary>
     /// The numeric values are what the component receives, so they must not be renumbered.
     /// </summary>
@@ -90,6 +96,18 @@ namespace ICImagingControl3 {
     }
     
     /// <summary>
+    /// The colour formats ImageBuffer.SaveAsBitmap writes: 8-bit grey, 24-bit and 32-bit colour.
+    /// </summary>
+    public enum ICImagingControlColorformats {
+        
+        COLORFORMAT_Y8 = 0,
+        
+        COLORFORMAT_RGB24 = 1,
+        
+        COLORFORMAT_RGB32 = 2,
+    }
+    
+    /// <summary>
     /// DefaultMember names InterfaceID as the default member for late-bound callers, which lets an
     /// indexer-style access resolve to it.
     /// </summary>
@@ -102,6 +120,12 @@ namespace ICImagingControl3 {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public virtual extern void Update();
+    }
+    
+    [ComImport()]
+    [Guid("99B44940-BFE1-4083-ADA1-BE703F4B8E08")]
+    [CoClass(typeof(VCDAbsoluteValuePropertyClass))]
+    public interface VCDAbsoluteValueProperty : IVCDAbsoluteValueProperty {
     }
     
     [ComImport()]
@@ -120,6 +144,12 @@ namespace ICImagingControl3 {
     }
     
     [ComImport()]
+    [Guid("99B44940-BFE1-4083-ADA1-BE703F4B8E05")]
+    [CoClass(typeof(VCDButtonPropertyClass))]
+    public interface VCDButtonProperty : IVCDButtonProperty {
+    }
+    
+    [ComImport()]
     [Guid("E0110BE7-EBF0-4612-B2F8-817194557F06")]
     [DefaultMember(@"InterfaceID")]
     [ClassInterface(ClassInterfaceType.None)]
@@ -128,6 +158,12 @@ namespace ICImagingControl3 {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public virtual extern void Update();
+    }
+    
+    [ComImport()]
+    [Guid("99B44940-BFE1-4083-ADA1-BE703F4B8E06")]
+    [CoClass(typeof(VCDMapStringsPropertyClass))]
+    public interface VCDMapStringsProperty : IVCDMapStringsProperty {
     }
     
     [ComImport()]
@@ -163,6 +199,12 @@ namespace ICImagingControl3 {
     }
     
     [ComImport()]
+    [Guid("99B44938-BFE1-4083-ADA1-BE703F4B8E03")]
+    [CoClass(typeof(VCDPropertyElementClass))]
+    public interface VCDPropertyElement : IVCDPropertyElement {
+    }
+    
+    [ComImport()]
     [Guid("E0110BE7-EBF0-4612-B2F8-817194557F13")]
     [ClassInterface(ClassInterfaceType.None)]
     public class VCDPropertyElementsClass : IVCDPropertyElements, VCDPropertyElements, System.Collections.IEnumerable {
@@ -186,6 +228,12 @@ namespace ICImagingControl3 {
     }
     
     [ComImport()]
+    [Guid("99B44938-BFE1-4083-ADA1-BE703F4B8E02")]
+    [CoClass(typeof(VCDPropertyElementsClass))]
+    public interface VCDPropertyElements : IVCDPropertyElements {
+    }
+    
+    [ComImport()]
     [Guid("E0110BE7-EBF0-4612-B2F8-817194557F16")]
     [DefaultMember(@"InterfaceID")]
     [ClassInterface(ClassInterfaceType.None)]
@@ -194,6 +242,12 @@ namespace ICImagingControl3 {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public virtual extern void Update();
+    }
+    
+    [ComImport()]
+    [Guid("99B44938-BFE1-4083-ADA1-BE703F4B8E05")]
+    [CoClass(typeof(VCDPropertyInterfaceClass))]
+    public interface VCDPropertyInterface : IVCDPropertyInterface {
     }
     
     [ComImport()]
@@ -219,6 +273,12 @@ namespace ICImagingControl3 {
         [DispId(6)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void Load([MarshalAs(UnmanagedType.BStr)] string dataStr);
+    }
+    
+    [ComImport()]
+    [Guid("99B44938-BFE1-4083-ADA1-BE703F4B8E01")]
+    [CoClass(typeof(VCDPropertyItemClass))]
+    public interface VCDPropertyItem : IVCDPropertyItem {
     }
     
     [ComImport()]
@@ -280,6 +340,12 @@ namespace ICImagingControl3 {
     }
     
     [ComImport()]
+    [Guid("99B44938-BFE1-4083-ADA1-BE703F4B8E00")]
+    [CoClass(typeof(VCDPropertyItemsClass))]
+    public interface VCDPropertyItems : IVCDPropertyItems {
+    }
+    
+    [ComImport()]
     [Guid("E0110BE7-EBF0-4612-B2F8-817194557F03")]
     [DefaultMember(@"InterfaceID")]
     [ClassInterface(ClassInterfaceType.None)]
@@ -291,6 +357,12 @@ namespace ICImagingControl3 {
     }
     
     [ComImport()]
+    [Guid("99B44940-BFE1-4083-ADA1-BE703F4B8E03")]
+    [CoClass(typeof(VCDRangePropertyClass))]
+    public interface VCDRangeProperty : IVCDRangeProperty {
+    }
+    
+    [ComImport()]
     [Guid("E0110BE7-EBF0-4612-B2F8-817194557F04")]
     [DefaultMember(@"InterfaceID")]
     [ClassInterface(ClassInterfaceType.None)]
@@ -299,6 +371,12 @@ namespace ICImagingControl3 {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public virtual extern void Update();
+    }
+    
+    [ComImport()]
+    [Guid("99B44940-BFE1-4083-ADA1-BE703F4B8E04")]
+    [CoClass(typeof(VCDSwitchPropertyClass))]
+    public interface VCDSwitchProperty : IVCDSwitchProperty {
     }
     
     [ComImport()]
@@ -322,6 +400,12 @@ namespace ICImagingControl3 {
     }
     
     [ComImport()]
+    [Guid("E0110BE7-EBF0-4612-B2F8-817194557E04")]
+    [CoClass(typeof(VideoFormatsClass))]
+    public interface VideoFormats : IVideoFormats {
+    }
+    
+    [ComImport()]
     [Guid("E0110BE7-EBF0-4612-B2F8-817194557E09")]
     [ClassInterface(ClassInterfaceType.None)]
     public class VideoNormsClass : IVideoNorms, VideoNorms, System.Collections.IEnumerable {
@@ -336,6 +420,12 @@ namespace ICImagingControl3 {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
         public virtual extern int FindIndex([In()] [MarshalAs(UnmanagedType.BStr)] string DeviceName);
+    }
+    
+    [ComImport()]
+    [Guid("E0110BE7-EBF0-4612-B2F8-817194557E08")]
+    [CoClass(typeof(VideoNormsClass))]
+    public interface VideoNorms : IVideoNorms {
     }
     
     /// <summary>
@@ -404,31 +494,24 @@ namespace ICImagingControl3 {
     /// sees.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IICImagingControlEvents_DeviceLostEventHandler();
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IICImagingControlEvents_ImageAvailableEventHandler([In()] int BufferIndex);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IICImagingControlEvents_MouseDownEventHandler([In()] int Button, [In()] int Shift, [In()] short XPos, [In()] short YPos);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IICImagingControlEvents_MouseMoveEventHandler([In()] int Button, [In()] int Shift, [In()] short XPos, [In()] short YPos);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IICImagingControlEvents_MouseUpEventHandler([In()] int Button, [In()] int Shift, [In()] short XPos, [In()] short YPos);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IICImagingControlEvents_OnHScrollEventHandler([In()] int XPos, [In()] int YPos);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IICImagingControlEvents_OnVScrollEventHandler([In()] int XPos, [In()] int YPos);
     
     /// <summary>
@@ -436,6 +519,5 @@ namespace ICImagingControl3 {
     /// the same wrapped object the component passed.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IICImagingControlEvents_OverlayUpdateEventHandler([In()] [MarshalAs(UnmanagedType.Interface)] OverlayBitmap Overlay, [In()] double SampleStartTime, [In()] double SampleEndTime);
 }

@@ -134,9 +134,16 @@ namespace ICImagingControl3 {
         /// into a .NET IEnumerator, which lets foreach work over the buffers. Every collection in
         /// this file repeats the same pair.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
+    }
+    
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557DFC")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(ImageBuffersClass))]
+    public interface ImageBuffers : IImageBuffers {
     }
     
     /// <summary>
@@ -152,6 +159,7 @@ namespace ICImagingControl3 {
         /// The file name travels as a BSTR. The target format and any errors come from the COM side
         /// and surface as COMException.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         public virtual extern void SaveImage(
                         [System.Runtime.InteropServices.InAttribute()]
@@ -162,6 +170,7 @@ namespace ICImagingControl3 {
         /// Returns a VARIANT (UnmanagedType.Struct) boxed as object. Pass the same object to
         /// ReleaseImageData when finished with it.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(3)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
         public virtual extern object GetImageData();
@@ -170,6 +179,7 @@ namespace ICImagingControl3 {
         /// Takes the object by ref so the COM side can change or clear the VARIANT it handed out in
         /// GetImageData.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(4)]
         public virtual extern void ReleaseImageData(
                               [System.Runtime.InteropServices.InAttribute()]
@@ -180,6 +190,7 @@ namespace ICImagingControl3 {
         /// The bitmap comes back as an int handle, not as a managed object, so nothing here tracks
         /// its lifetime.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(5)]
         public virtual extern int GetDib();
         
@@ -187,12 +198,15 @@ namespace ICImagingControl3 {
         /// Lock, Unlock and ForceUnlock are separate calls. This wrapper keeps no count, so each
         /// Lock must be matched by the caller.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(7)]
         public virtual extern void Lock();
         
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(8)]
         public virtual extern void Unlock();
         
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(9)]
         public virtual extern void ForceUnlock();
 
@@ -200,6 +214,7 @@ namespace ICImagingControl3 {
         /// The parameter is spelled "qualitiy" as in the type library. Its valid range is set by
         /// the component.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(13)]
         public virtual extern void SaveAsJpeg(
                      [System.Runtime.InteropServices.InAttribute()]
@@ -212,6 +227,7 @@ namespace ICImagingControl3 {
         /// The color format is passed as the ICImagingControlColorformats enum, marshalled as its
         /// integer value.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(14)]
         public virtual extern void SaveAsBitmap(
                        [System.Runtime.InteropServices.InAttribute()]
@@ -220,12 +236,19 @@ namespace ICImagingControl3 {
                        [System.Runtime.InteropServices.InAttribute()]
                        ICImagingControlColorformats Colorformat);
     }
+    
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557DFA")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(ImageBufferClass))]
+    public interface ImageBuffer : IImageBuffer {
+    }
 
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E0D")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class InputChannelsClass : IInputChannels, InputChannels, System.Collections.IEnumerable {
         
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
@@ -234,11 +257,18 @@ namespace ICImagingControl3 {
         /// Looks up a channel by name and returns an int index. The result for an unknown name is
         /// decided by the component.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         public virtual extern int FindIndex(
                        [System.Runtime.InteropServices.InAttribute()]
                        [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
                        string DeviceName);
+    }
+    
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E0C")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(InputChannelsClass))]
+    public interface InputChannels : IInputChannels {
     }
 
     [System.Runtime.InteropServices.ComImport()]
@@ -246,10 +276,12 @@ namespace ICImagingControl3 {
     [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E1F")]
     public class MediaStreamContainersClass : IMediaStreamContainers, MediaStreamContainers, System.Collections.IEnumerable {
         
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
 
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         public virtual extern int FindIndex(
                        [System.Runtime.InteropServices.InAttribute()]
@@ -257,6 +289,128 @@ namespace ICImagingControl3 {
                        string ContainerName);
     }
     
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E1E")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(MediaStreamContainersClass))]
+    public interface MediaStreamContainers : IMediaStreamContainers {
+    }
+    
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557DFC")]
+    public interface IImageBuffers : System.Collections.IEnumerable {
+
+        [System.Runtime.InteropServices.DispIdAttribute(-4)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+    }
+
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557DFA")]
+    public interface IImageBuffer {
+
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        void SaveImage(
+                        [System.Runtime.InteropServices.InAttribute()]
+                        [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+                        string Filename);
+        
+        [System.Runtime.InteropServices.DispIdAttribute(3)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
+        object GetImageData();
+        
+        [System.Runtime.InteropServices.DispIdAttribute(4)]
+        void ReleaseImageData(
+                              [System.Runtime.InteropServices.InAttribute()]
+                              [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
+                              ref object Buffer);
+        
+        [System.Runtime.InteropServices.DispIdAttribute(5)]
+        int GetDib();
+        
+        [System.Runtime.InteropServices.DispIdAttribute(7)]
+        void Lock();
+        
+        [System.Runtime.InteropServices.DispIdAttribute(8)]
+        void Unlock();
+        
+        [System.Runtime.InteropServices.DispIdAttribute(9)]
+        void ForceUnlock();
+
+        [System.Runtime.InteropServices.DispIdAttribute(13)]
+        void SaveAsJpeg(
+                     [System.Runtime.InteropServices.InAttribute()]
+                     [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+                     string Filename,
+                     [System.Runtime.InteropServices.InAttribute()]
+                     int qualitiy);
+
+        [System.Runtime.InteropServices.DispIdAttribute(14)]
+        void SaveAsBitmap(
+                       [System.Runtime.InteropServices.InAttribute()]
+                       [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+                       string Filename,
+                       [System.Runtime.InteropServices.InAttribute()]
+                       ICImagingControlColorformats Colorformat);
+    }
+
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E0C")]
+    public interface IInputChannels : System.Collections.IEnumerable {
+
+        [System.Runtime.InteropServices.DispIdAttribute(-4)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        int FindIndex(
+                       [System.Runtime.InteropServices.InAttribute()]
+                       [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+                       string DeviceName);
+    }
+
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E1E")]
+    public interface IMediaStreamContainers : System.Collections.IEnumerable {
+
+        [System.Runtime.InteropServices.DispIdAttribute(-4)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        int FindIndex(
+                       [System.Runtime.InteropServices.InAttribute()]
+                       [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+                       string ContainerName);
+    }
+
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E18")]
+    public interface IMediaStreamSink {
+
+        [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        void Attach(
+                       [System.Runtime.InteropServices.InAttribute()]
+                       System.IntPtr pAttachTarget);
+    }
+
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E17")]
+    public interface IBaseSink {
+
+        [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        void Attach(
+                       [System.Runtime.InteropServices.InAttribute()]
+                       System.IntPtr pAttachTarget);
+    }
+
     /// <summary>
     /// Redeclares Update with "new" and the same DispId 5 as IVCDPropertyInterface. A COM import
     /// interface has to list inherited members again to keep its vtable slots in order.
@@ -522,6 +676,7 @@ namespace ICImagingControl3 {
         /// Hidden member taking a raw pointer as IntPtr. The marshaler does no lifetime or type
         /// checking on it.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         public virtual extern void Attach(
@@ -532,9 +687,16 @@ namespace ICImagingControl3 {
         /// Explicit implementation for IBaseSink. It is reachable only through an IBaseSink
         /// reference, apart from the public Attach above.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.TypeLibFuncAttribute(System.Runtime.InteropServices.TypeLibFuncFlags.FHidden)]
         extern void IBaseSink.Attach(
                        [System.Runtime.InteropServices.InAttribute()]
                        System.IntPtr pAttachTarget);
+    }
+    
+    [System.Runtime.InteropServices.ComImport()]
+    [System.Runtime.InteropServices.GuidAttribute("E0110BE7-EBF0-4612-B2F8-817194557E18")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(MediaStreamSinkClass))]
+    public interface MediaStreamSink : IMediaStreamSink {
     }
 }
