@@ -3,6 +3,7 @@
  * class: CoCreateInstance answers the component's creatable classes over one simulated camera.
  * Objects are dual: IUnknown's 3 slots, IDispatch's 4 (E_NOTIMPL), then the declared members. */
 #include <stdint.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 
@@ -22,12 +23,17 @@ enum { VT_EMPTY = 0, VT_BSTR = 8, VT_DISPATCH = 9, VT_I8 = 20 };
 
 /* the component's GUIDs: E0110BE7-EBF0-4612-B2F8-817194557Exx and the VCD family */
 #define IC(x, y) {0xE0110BE7, 0xEBF0, 0x4612, {0xB2, 0xF8, 0x81, 0x71, 0x94, 0x55, x, y}}
+#define VCD(a, y) {a, 0xBFE1, 0x4083, {0xAD, 0xA1, 0xBE, 0x70, 0x3F, 0x4B, 0x8E, y}}
 #define SYS(a) {a, 0, 0, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}}
 static const GUID IID_IUnknown = SYS(0), IID_IDispatch = SYS(0x20400), IID_IEnumVARIANT = SYS(0x20404),
     CLSID_VideoFormats = IC(0x7E, 0x05), IID_VideoFormats = IC(0x7E, 0x04),
     CLSID_VideoNorms = IC(0x7E, 0x09), IID_VideoNorms = IC(0x7E, 0x08),
     CLSID_InputChannels = IC(0x7E, 0x0D), IID_InputChannels = IC(0x7E, 0x0C),
-    CLSID_Containers = IC(0x7E, 0x1F), IID_Containers = IC(0x7E, 0x1E);
+    CLSID_Containers = IC(0x7E, 0x1F), IID_Containers = IC(0x7E, 0x1E),
+    CLSID_VCDItems = IC(0x7F, 0x11), IID_VCDItems = VCD(0x99B44938, 0), IID_VCDItem = VCD(0x99B44938, 1),
+    CLSID_VCDElements = IC(0x7F, 0x13), IID_VCDElements = VCD(0x99B44938, 2), IID_VCDElement = VCD(0x99B44938, 3),
+    IID_VCDInterface = VCD(0x99B44938, 5), IID_Range = VCD(0x99B44940, 3), IID_Switch = VCD(0x99B44940, 4),
+    IID_Button = VCD(0x99B44940, 5), IID_MapStrings = VCD(0x99B44940, 6), IID_AbsoluteValue = VCD(0x99B44940, 8);
 
 /* One object layout for every class: the vtable first, then what its class uses. */
 typedef struct O O;
@@ -38,6 +44,9 @@ struct O {
     int n, pos;         /* count of kid/names; enumerator position */
     O **kid;            /* objects held (enumerated, found) */
     const char **names; /* name lists */
+    const char *id;     /* VCD tree: the node's id, its parent, an interface's value */
+    O *up;
+    int val;
 };
 
 /* the camera */
@@ -139,12 +148,139 @@ static O *list(const GUID **iid, const char **names) {
     return o;
 }
 
+/* The VCD property tree: items hold elements, elements hold interfaces; paths join ids with ':' */
+static HRESULT Ok(void) { return S_OK; }
+static void *vtValue[] = {DISPATCH, (void *)Ok}, *vtButton[] = {DISPATCH, (void *)Ok, (void *)NotImpl};
+static const GUID *idRange[] = {&IID_IDispatch, &IID_VCDInterface, &IID_Range, 0},
+    *idSwitch[] = {&IID_IDispatch, &IID_VCDInterface, &IID_Switch, 0},
+    *idButton[] = {&IID_IDispatch, &IID_VCDInterface, &IID_Button, 0},
+    *idMapStrings[] = {&IID_IDispatch, &IID_VCDInterface, &IID_MapStrings, 0},
+    *idAbsoluteValue[] = {&IID_IDispatch, &IID_VCDInterface, &IID_AbsoluteValue, 0},
+    *idItems[] = {&IID_IDispatch, &IID_VCDItems, 0}, *idItem[] = {&IID_IDispatch, &IID_VCDItem, 0},
+    *idElements[] = {&IID_IDispatch, &IID_VCDElements, 0}, *idElement[] = {&IID_IDispatch, &IID_VCDElement, 0};
+static void *vtItems[], *vtElements[], *vtItem[], *vtElement[];
+static O *items[3];
+static int nitems;
+
+static O *node(void **vt, const GUID **iid, const char *id, O *up, int val) {
+    O *o = make(vt, iid);
+    o->dyn = 0, o->id = id, o->up = up, o->val = val;
+    if (up) up->kid = realloc(up->kid, (up->n + 1) * sizeof(O *)), up->kid[up->n++] = o;
+    return o;
+}
+static O *element(const char *item, const char *id) {
+    if (!nitems || strcmp(items[nitems - 1]->id, item)) items[nitems++] = node(vtItem, idItem, item, 0, 0);
+    return node(vtElement, idElement, id, items[nitems - 1], 0);
+}
+static void camera(void) {
+    if (nitems) return;
+    node(vtValue, idRange, "Range", element("Brightness", "Value"), 128);
+    node(vtValue, idAbsoluteValue, "AbsoluteValue", element("Exposure", "Value"), 100);
+    node(vtValue, idSwitch, "Switch", element("Exposure", "Auto"), 0);
+    node(vtButton, idButton, "Button", element("Trigger", "Software Trigger"), 0);
+    node(vtValue, idMapStrings, "MapStrings", element("Trigger", "Polarity"), 0);
+}
+
+static char *path(O *o, O *from, char *buf) {   /* o's ids joined with ':', below from */
+    if (o->up && o->up != from) strcat(strcat(path(o->up, from, buf), ":"), o->id);
+    else strcpy(buf, o->id);
+    return buf;
+}
+static int level(O *o) { return o->up ? 1 + level(o->up) : 0; }
+static O *find(O **kid, int n, const char *s, int depth, O *from) {
+    char p[1024];
+    for (int i = 0; i < n; i++) {
+        O *f = kid[i];
+        if (level(f) == depth && !strcmp(path(f, from, p), s)) return f;
+        if ((f = find(f->kid, f->n, s, depth, from))) return f;
+    }
+    return 0;
+}
+static HRESULT lookup(O *o, BSTR b, int depth, O **out) {  /* by path; an element by interface id */
+    char s[512];
+    *out = find(o->kid, o->n, cs(b, s, sizeof s), depth, o->id ? o : 0);
+    if (*out) AddRef(*out);
+    return S_OK;
+}
+static HRESULT FindItem(O *o, BSTR b, O **out) { return lookup(o, b, 0, out); }
+static HRESULT FindElement(O *o, BSTR b, O **out) { return lookup(o, b, 1, out); }
+static HRESULT FindInterface(O *o, BSTR b, O **out) { return lookup(o, b, 2, out); }
+static HRESULT Supported(O *o, BSTR b, int16_t *yes) {
+    char s[512];
+    *yes = find(items, nitems, cs(b, s, sizeof s), 0, 0) ? -1 : 0;
+    return S_OK;
+}
+static HRESULT Add(O *o, O *item) {
+    if (!item || item->vt != vtItem) return E_INVALIDARG;
+    o->kid = realloc(o->kid, (o->n + 1) * sizeof(O *));
+    o->kid[o->n++] = item;
+    AddRef(item);
+    return S_OK;
+}
+
+/* Settings: a line "item:element:interface=value" for every value */
+static void save(FILE *f, O **kid, int n) {
+    char p[1024];
+    for (int i = 0; i < n; i++) {
+        if (kid[i]->vt == vtValue) fprintf(f, "%s=%d\n", path(kid[i], 0, p), kid[i]->val);
+        save(f, kid[i]->kid, kid[i]->n);
+    }
+}
+static BSTR saved(O **kid, int n) {
+    char *text;
+    size_t len;
+    FILE *f = open_memstream(&text, &len);
+    save(f, kid, n);
+    fclose(f);
+    BSTR b = bstr(text);
+    free(text);
+    return b;
+}
+static HRESULT load(O **kid, int n, BSTR b) {   /* all lines are checked before any value is set */
+    size_t len = 0;
+    while (b && b[len]) len++;
+    char *text = malloc(len + 1), *line, *end, *rest;
+    O **set = malloc((len + 1) * sizeof(O *));
+    int *val = malloc((len + 1) * sizeof(int)), count = 0, ok = 1;
+    cs(b, text, len + 1);
+    for (line = strtok_r(text, "\r\n", &rest); ok && line; line = strtok_r(0, "\r\n", &rest)) {
+        char *eq = strchr(line, '=');
+        if (eq) *eq = 0, val[count] = strtol(eq + 1, &end, 10), set[count] = find(kid, n, line, 2, 0);
+        ok = eq && eq[1] && !*end && set[count] && set[count]->vt == vtValue;
+        count++;
+    }
+    for (int i = 0; ok && i < count; i++) set[i]->val = val[i];
+    free(text), free(set), free(val);
+    return ok ? S_OK : E_INVALIDARG;
+}
+static HRESULT SaveAll(O *o, BSTR *out) { *out = saved(o->kid, o->n); return S_OK; }
+static HRESULT LoadAll(O *o, BSTR b) { return load(o->kid, o->n, b); }
+static HRESULT SaveItem(O *o, BSTR *inout) { bfree(*inout); *inout = saved(&o, 1); return S_OK; }
+static HRESULT LoadItem(O *o, BSTR b) { return load(&o, 1, b); }
+
+static void *vtItems[] = {DISPATCH, (void *)GetEnumerator, (void *)Add, (void *)Ok, (void *)SaveAll, (void *)LoadAll,
+    (void *)Supported, (void *)FindItem, (void *)FindElement, (void *)FindInterface},
+    *vtElements[] = {DISPATCH, (void *)GetEnumerator, (void *)FindElement, (void *)FindInterface},
+    *vtItem[] = {DISPATCH, (void *)Ok, (void *)SaveItem, (void *)LoadItem},
+    *vtElement[] = {DISPATCH, (void *)GetEnumerator, (void *)FindInterface, (void *)Ok};
+
+static O *collection(void **vt, const GUID **iid, int depth) {   /* every item, or every element */
+    O *o = make(vt, iid);
+    camera();
+    for (int i = 0; i < nitems; i++)
+        for (int j = 0; j < (depth ? items[i]->n : 1); j++)
+            o->kid = realloc(o->kid, (o->n + 1) * sizeof(O *)), o->kid[o->n++] = depth ? items[i]->kid[j] : items[i];
+    return o;
+}
+
 HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t ctx, const GUID *iid, void **pv) {
     O *o = 0;
     if (!memcmp(clsid, &CLSID_VideoFormats, sizeof(GUID))) o = list(idFormats, formats);
     else if (!memcmp(clsid, &CLSID_VideoNorms, sizeof(GUID))) o = list(idNorms, norms);
     else if (!memcmp(clsid, &CLSID_InputChannels, sizeof(GUID))) o = list(idChannels, channels);
     else if (!memcmp(clsid, &CLSID_Containers, sizeof(GUID))) o = list(idContainers, containers);
+    else if (!memcmp(clsid, &CLSID_VCDItems, sizeof(GUID))) o = collection(vtItems, idItems, 0);
+    else if (!memcmp(clsid, &CLSID_VCDElements, sizeof(GUID))) o = collection(vtElements, idElements, 1);
     *pv = 0;
     if (!o) return REGDB_E_CLASSNOTREG;
     HRESULT hr = QueryInterface(o, iid, pv);
