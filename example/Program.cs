@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Runtime.InteropServices;
 using ICImagingControl3;
 
 static class Program {
@@ -14,6 +15,47 @@ static class Program {
         List("MediaStreamContainers", containers, containers.FindIndex, "AVI");
         PropertyTree();
         Settings();
+        Frames(args.Length > 0 ? args[0] : ".");
+    }
+
+    static void Frames(string folder) {
+        System.IO.Directory.CreateDirectory(folder);
+        var overlay = new OverlayBitmapClass();
+        int dc = overlay.GetDC();
+        overlay.Fill(0);
+        overlay.DrawText(0xFFFF00, 8, 8, "Hello");
+        overlay.DrawLine(0xFF0000, 0, 239, 319, 0);
+        overlay.DrawFrameRect(0x00FF00, 100, 100, 200, 180);
+        overlay.DrawSolidRect(0x0000FF, 110, 110, 130, 130);
+        overlay.DrawSolidEllipse(0xFFFFFF, 150, 120, 190, 170);
+        overlay.DrawFrameEllipse(0xFF00FF, 220, 20, 300, 100);
+        overlay.ReleaseDC(dc);
+        var button = (VCDButtonProperty)new VCDPropertyItemsClass().FindInterface("Trigger:Software Trigger:Button");
+        button.Push();
+        button.Push();
+        var buffers = new System.Collections.Generic.List<ImageBuffer>();
+        foreach (ImageBuffer b in new ImageBuffersClass()) buffers.Add(b);
+        ImageBuffer newest = buffers[1];
+        newest.SaveImage(System.IO.Path.Combine(folder, "frame.bmp"));
+        newest.SaveAsBitmap(System.IO.Path.Combine(folder, "frame-y8.bmp"), ICImagingControlColorformats.COLORFORMAT_Y8);
+        newest.SaveAsJpeg(System.IO.Path.Combine(folder, "frame.jpg"), 90);
+        Console.WriteLine(buffers.Count + " image buffers; the second frame saved as frame.bmp, frame-y8.bmp and frame.jpg in " + folder);
+        object data = newest.GetImageData();
+        Console.WriteLine("pixel (10, 10) = 0x" + Marshal.ReadInt32(new IntPtr((long)data), (10 * 320 + 10) * 4).ToString("X6")
+            + ", (300, 200) = 0x" + Marshal.ReadInt32(new IntPtr((long)data), (200 * 320 + 300) * 4).ToString("X6"));
+        newest.ReleaseImageData(ref data);
+        Console.WriteLine("image data released; GetDib = " + newest.GetDib());
+        newest.Lock();
+        button.Push();
+        button.Push();
+        button.Push();
+        Console.WriteLine("while locked, three more frames; buffer 1 still has pixel 0x" + Marshal.ReadInt32(new IntPtr((long)newest.GetImageData()), (200 * 320 + 300) * 4).ToString("X6"));
+        newest.Unlock();
+        try {
+            newest.Unlock();
+        } catch (COMException e) {
+            Console.WriteLine("Unlock of an unlocked buffer refused: 0x" + e.ErrorCode.ToString("X8"));
+        }
     }
 
     static void PropertyTree() {

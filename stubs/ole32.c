@@ -6,6 +6,9 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#define STB_IMAGE_WRITE_STATIC
+#define STB_IMAGE_WRITE_IMPLEMENTATION
+#include <stb/stb_image_write.h>
 
 typedef int32_t HRESULT;
 typedef uint16_t WCHAR, *BSTR;
@@ -18,6 +21,7 @@ enum { VT_EMPTY = 0, VT_BSTR = 8, VT_DISPATCH = 9, VT_I8 = 20 };
 #define E_NOINTERFACE ((HRESULT)0x80004002)
 #define E_POINTER ((HRESULT)0x80004003)
 #define E_FAIL ((HRESULT)0x80004005)
+#define E_UNEXPECTED ((HRESULT)0x8000FFFF)
 #define E_INVALIDARG ((HRESULT)0x80070057)
 #define REGDB_E_CLASSNOTREG ((HRESULT)0x80040154)
 
@@ -33,7 +37,9 @@ static const GUID IID_IUnknown = SYS(0), IID_IDispatch = SYS(0x20400), IID_IEnum
     CLSID_VCDItems = IC(0x7F, 0x11), IID_VCDItems = VCD(0x99B44938, 0), IID_VCDItem = VCD(0x99B44938, 1),
     CLSID_VCDElements = IC(0x7F, 0x13), IID_VCDElements = VCD(0x99B44938, 2), IID_VCDElement = VCD(0x99B44938, 3),
     IID_VCDInterface = VCD(0x99B44938, 5), IID_Range = VCD(0x99B44940, 3), IID_Switch = VCD(0x99B44940, 4),
-    IID_Button = VCD(0x99B44940, 5), IID_MapStrings = VCD(0x99B44940, 6), IID_AbsoluteValue = VCD(0x99B44940, 8);
+    IID_Button = VCD(0x99B44940, 5), IID_MapStrings = VCD(0x99B44940, 6), IID_AbsoluteValue = VCD(0x99B44940, 8),
+    CLSID_ImageBuffers = IC(0x7D, 0xFD), IID_ImageBuffers = IC(0x7D, 0xFC), IID_ImageBuffer = IC(0x7D, 0xFA),
+    CLSID_Overlay = IC(0x7E, 0x15), IID_Overlay = IC(0x7E, 0x14);
 
 /* One object layout for every class: the vtable first, then what its class uses. */
 typedef struct O O;
@@ -46,10 +52,15 @@ struct O {
     const char **names; /* name lists */
     const char *id;     /* VCD tree: the node's id, its parent, an interface's value */
     O *up;
-    int val;
+    int val;            /* also a buffer's index in the ring */
+    uint32_t *px;       /* image buffers and the overlay: W x H pixels 0x00RRGGBB, top row first */
+    int locks;
 };
 
 /* the camera */
+#define W 320
+#define H 240
+#define RING 4
 static const char *formats[] = {"Y800 (320x240)", "RGB24 (320x240)", "RGB32 (320x240)", 0},
     *norms[] = {"NTSC_M", "PAL_B", "PAL_M", 0},
     *channels[] = {"Composite", "S-Video", "SVHS", 0},
@@ -150,7 +161,8 @@ static O *list(const GUID **iid, const char **names) {
 
 /* The VCD property tree: items hold elements, elements hold interfaces; paths join ids with ':' */
 static HRESULT Ok(void) { return S_OK; }
-static void *vtValue[] = {DISPATCH, (void *)Ok}, *vtButton[] = {DISPATCH, (void *)Ok, (void *)NotImpl};
+static HRESULT Push(O *o);
+static void *vtValue[] = {DISPATCH, (void *)Ok}, *vtButton[] = {DISPATCH, (void *)Ok, (void *)Push};
 static const GUID *idRange[] = {&IID_IDispatch, &IID_VCDInterface, &IID_Range, 0},
     *idSwitch[] = {&IID_IDispatch, &IID_VCDInterface, &IID_Switch, 0},
     *idButton[] = {&IID_IDispatch, &IID_VCDInterface, &IID_Button, 0},
@@ -159,7 +171,9 @@ static const GUID *idRange[] = {&IID_IDispatch, &IID_VCDInterface, &IID_Range, 0
     *idItems[] = {&IID_IDispatch, &IID_VCDItems, 0}, *idItem[] = {&IID_IDispatch, &IID_VCDItem, 0},
     *idElements[] = {&IID_IDispatch, &IID_VCDElements, 0}, *idElement[] = {&IID_IDispatch, &IID_VCDElement, 0};
 static void *vtItems[], *vtElements[], *vtItem[], *vtElement[];
-static O *items[3];
+static void *vtBuffer[], *vtOverlay[];
+static const GUID *idBuffer[] = {&IID_IDispatch, &IID_ImageBuffer, 0}, *idOverlay[] = {&IID_IDispatch, &IID_Overlay, 0};
+static O *items[3], *ring[RING], *overlay;
 static int nitems;
 
 static O *node(void **vt, const GUID **iid, const char *id, O *up, int val) {
@@ -179,6 +193,8 @@ static void camera(void) {
     node(vtValue, idSwitch, "Switch", element("Exposure", "Auto"), 0);
     node(vtButton, idButton, "Button", element("Trigger", "Software Trigger"), 0);
     node(vtValue, idMapStrings, "MapStrings", element("Trigger", "Polarity"), 0);
+    for (int i = 0; i < RING; i++) ring[i] = node(vtBuffer, idBuffer, 0, 0, i), ring[i]->px = calloc(W * H, 4);
+    overlay = node(vtOverlay, idOverlay, 0, 0, 0), overlay->px = calloc(W * H, 4);
 }
 
 static char *path(O *o, O *from, char *buf) {   /* o's ids joined with ':', below from */
@@ -273,6 +289,120 @@ static O *collection(void **vt, const GUID **iid, int depth) {   /* every item, 
     return o;
 }
 
+/* Frames: Push on the software trigger renders frame n into the next unlocked buffer of the ring */
+static int frame, newest = -1;
+static HRESULT Push(O *o) {
+    int brightness = find(items, nitems, "Brightness:Value:Range", 2, 0)->val, b = newest, i = 0;
+    for (; i < RING && ring[b = (newest + 1 + i) % RING]->locks; i++) {}
+    if (i < RING) {   /* with every buffer locked the frame is dropped */
+        for (int y = 0; y < H; y++)
+            for (int x = 0; x < W; x++) {
+                uint32_t over = overlay->px[y * W + x];
+                ring[b]->px[y * W + x] = over ? over & 0xFFFFFF : ((x + 4 * frame) & 255) << 16 | ((y + 4 * frame) & 255) << 8 | (brightness & 255);
+            }
+        newest = b;
+    }
+    frame++;
+    return S_OK;
+}
+
+/* Image buffers */
+static void put32(uint8_t *p, uint32_t v) { memcpy(p, &v, 4); }
+static HRESULT bitmap(O *o, BSTR name, int bpp) {   /* a BMP file: 8-bit grey, 24-bit or 32-bit colour */
+    char file[4096];
+    FILE *f = fopen(cs(name, file, sizeof file), "wb");
+    if (!f) return E_FAIL;
+    int row = (W * bpp / 8 + 3) & ~3, palette = bpp == 8 ? 1024 : 0;
+    uint8_t head[54] = {'B', 'M'}, line[W * 4 + 4] = {0};
+    put32(head + 2, 54 + palette + row * H), put32(head + 10, 54 + palette), put32(head + 14, 40);
+    put32(head + 18, W), put32(head + 22, H), head[26] = 1, head[28] = bpp, put32(head + 34, row * H);
+    fwrite(head, 1, 54, f);
+    for (int i = 0; i < palette / 4; i++) put32(line, i * 0x010101), fwrite(line, 1, 4, f);
+    for (int y = H - 1; y >= 0; y--) {
+        for (int x = 0; x < W; x++) {
+            uint32_t p = o->px[y * W + x];
+            if (bpp == 8) line[x] = ((p >> 16 & 255) * 77 + (p >> 8 & 255) * 150 + (p & 255) * 29) >> 8;
+            else put32(line + x * bpp / 8, p);   /* 24-bit: the next pixel overwrites the 4th byte */
+        }
+        fwrite(line, 1, row, f);
+    }
+    return fclose(f) ? E_FAIL : S_OK;
+}
+static HRESULT SaveImage(O *o, BSTR name) { return bitmap(o, name, 24); }
+static HRESULT SaveAsBitmap(O *o, BSTR name, int format) {
+    return format >= 0 && format <= 2 ? bitmap(o, name, (int[]){8, 24, 32}[format]) : E_INVALIDARG;
+}
+static HRESULT SaveAsJpeg(O *o, BSTR name, int quality) {
+    char file[4096];
+    uint8_t *rgb = malloc(W * H * 3);
+    for (int i = 0; i < W * H; i++) rgb[3 * i] = o->px[i] >> 16, rgb[3 * i + 1] = o->px[i] >> 8, rgb[3 * i + 2] = o->px[i];
+    int ok = stbi_write_jpg(cs(name, file, sizeof file), W, H, 3, rgb, quality);
+    free(rgb);
+    return ok ? S_OK : E_FAIL;
+}
+/* Mono can't marshal a SAFEARRAY here: the pixels' address travels as a VT_I8 */
+static HRESULT GetImageData(O *o, VARIANT *v) {
+    memset(v, 0, sizeof *v);
+    v->vt = VT_I8, v->ll = (intptr_t)o->px;
+    return S_OK;
+}
+static HRESULT ReleaseImageData(O *o, VARIANT *v) { memset(v, 0, sizeof *v); return S_OK; }
+static uint8_t **dibs;
+static int ndibs;
+static HRESULT GetDib(O *o, int *handle) {   /* a copy of the buffer as a top-down 32-bit DIB */
+    uint8_t *d = calloc(1, 40 + W * H * 4);
+    put32(d, 40), put32(d + 4, W), put32(d + 8, -H), d[12] = 1, d[14] = 32;
+    memcpy(d + 40, o->px, W * H * 4);
+    dibs = realloc(dibs, (ndibs + 1) * sizeof *dibs);
+    dibs[ndibs++] = d;
+    *handle = ndibs;
+    return S_OK;
+}
+static HRESULT Lock(O *o) { o->locks++; return S_OK; }
+static HRESULT Unlock(O *o) { return o->locks ? o->locks--, S_OK : E_UNEXPECTED; }
+static HRESULT ForceUnlock(O *o) { o->locks = 0; return S_OK; }
+static void *vtBuffer[] = {DISPATCH, (void *)SaveImage, (void *)GetImageData, (void *)ReleaseImageData, (void *)GetDib,
+    (void *)Lock, (void *)Unlock, (void *)ForceUnlock, (void *)SaveAsJpeg, (void *)SaveAsBitmap};
+static void *vtBuffers[] = {DISPATCH, (void *)GetEnumerator};
+static const GUID *idBuffers[] = {&IID_IDispatch, &IID_ImageBuffers, 0};
+
+/* The overlay: colour 0 is transparent; shapes take the corners (x0, y0)-(x1, y1), both drawn */
+static int dc, dcs;
+static HRESULT GetDC(O *o, int *handle) { *handle = dc = 0xDC00 + ++dcs; return S_OK; }
+static HRESULT ReleaseDC(O *o, int handle) { return dc && handle == dc ? dc = 0, S_OK : E_INVALIDARG; }
+static void dot(int c, int x, int y) { if (x >= 0 && x < W && y >= 0 && y < H) overlay->px[y * W + x] = c; }
+static int inside(double dx, double dy, double rx, double ry, int ellipse) {
+    if (rx <= 0 || ry <= 0) return 0;
+    return ellipse ? dx * dx / (rx * rx) + dy * dy / (ry * ry) <= 1 : dx * dx <= rx * rx && dy * dy <= ry * ry;
+}
+static void shape(int c, int x0, int y0, int x1, int y1, int ellipse, int frame) {
+    double cx = (x0 + x1) / 2.0, cy = (y0 + y1) / 2.0, rx = abs(x1 - x0) / 2.0, ry = abs(y1 - y0) / 2.0;
+    for (int y = cy - ry < 0 ? 0 : cy - ry; y <= cy + ry && y < H; y++)
+        for (int x = cx - rx < 0 ? 0 : cx - rx; x <= cx + rx && x < W; x++)
+            if (inside(x - cx, y - cy, rx + .5, ry + .5, ellipse) && !(frame && inside(x - cx, y - cy, rx - .5, ry - .5, ellipse)))
+                dot(c, x, y);
+}
+static HRESULT DrawText(O *o, int c, int x, int y, BSTR text) {   /* no fonts: an 8x8 cell per character */
+    for (int i = 0; text && text[i]; i++) shape(c, x + 8 * i, y, x + 8 * i + 7, y + 7, 0, 0);
+    return S_OK;
+}
+static HRESULT DrawLine(O *o, int c, int x0, int y0, int x1, int y1) {
+    int dx = abs(x1 - x0), sx = x0 < x1 ? 1 : -1, dy = -abs(y1 - y0), sy = y0 < y1 ? 1 : -1, err = dx + dy;
+    for (dot(c, x0, y0); x0 != x1 || y0 != y1; dot(c, x0, y0)) {
+        int e2 = 2 * err;
+        if (e2 >= dy) err += dy, x0 += sx;
+        if (e2 <= dx) err += dx, y0 += sy;
+    }
+    return S_OK;
+}
+static HRESULT Fill(O *o, int c) { shape(c, 0, 0, W - 1, H - 1, 0, 0); return S_OK; }
+static HRESULT DrawSolidRect(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 0, 0); return S_OK; }
+static HRESULT DrawFrameRect(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 0, 1); return S_OK; }
+static HRESULT DrawSolidEllipse(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 1, 0); return S_OK; }
+static HRESULT DrawFrameEllipse(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 1, 1); return S_OK; }
+static void *vtOverlay[] = {DISPATCH, (void *)GetDC, (void *)ReleaseDC, (void *)DrawText, (void *)DrawLine,
+    (void *)DrawSolidRect, (void *)Fill, (void *)DrawFrameRect, (void *)DrawSolidEllipse, (void *)DrawFrameEllipse};
+
 HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t ctx, const GUID *iid, void **pv) {
     O *o = 0;
     if (!memcmp(clsid, &CLSID_VideoFormats, sizeof(GUID))) o = list(idFormats, formats);
@@ -281,6 +411,10 @@ HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t ctx, const GUI
     else if (!memcmp(clsid, &CLSID_Containers, sizeof(GUID))) o = list(idContainers, containers);
     else if (!memcmp(clsid, &CLSID_VCDItems, sizeof(GUID))) o = collection(vtItems, idItems, 0);
     else if (!memcmp(clsid, &CLSID_VCDElements, sizeof(GUID))) o = collection(vtElements, idElements, 1);
+    else if (!memcmp(clsid, &CLSID_ImageBuffers, sizeof(GUID))) {
+        camera();
+        o = make(vtBuffers, idBuffers), o->n = RING, o->kid = malloc(sizeof ring), memcpy(o->kid, ring, sizeof ring);
+    } else if (!memcmp(clsid, &CLSID_Overlay, sizeof(GUID))) camera(), o = overlay, AddRef(o);
     *pv = 0;
     if (!o) return REGDB_E_CLASSNOTREG;
     HRESULT hr = QueryInterface(o, iid, pv);
