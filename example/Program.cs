@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
 using ICImagingControl3;
 
 static class Program {
@@ -16,6 +19,49 @@ static class Program {
         PropertyTree();
         Settings();
         Frames(args.Length > 0 ? args[0] : ".");
+        Events(args.Length > 0 ? args[0] : ".");
+    }
+
+    [DllImport("ole32")]
+    static extern IntPtr StandInControl();
+
+    [DllImport("ole32")]
+    static extern void StandInUnplug();
+
+    static void Events(string folder) {
+        IntPtr control = StandInControl();
+        var container = (IConnectionPointContainer)Marshal.GetObjectForIUnknown(control);
+        Guid events = typeof(_IICImagingControlEvents).GUID;
+        container.FindConnectionPoint(ref events, out IConnectionPoint point);
+        var buffers = new List<ImageBuffer>();
+        foreach (ImageBuffer b in new ImageBuffersClass()) buffers.Add(b);
+        var sink = new _IICImagingControlEvents_SinkHelper();
+        sink.m_OverlayUpdateDelegate = (overlay, start, end) => {
+            overlay.Fill(0);
+            overlay.DrawText(0xFFFFFF, 4, 4, "frame " + Math.Round(start * 30));
+            Console.WriteLine("OverlayUpdate(" + start.ToString("0.000") + " s, " + end.ToString("0.000") + " s): drew the frame number");
+        };
+        sink.m_ImageAvailableDelegate = index => {
+            buffers[index].SaveImage(Path.Combine(folder, "event.bmp"));
+            Console.WriteLine("ImageAvailable(" + index + "): saved as event.bmp");
+        };
+        sink.m_DeviceLostDelegate = () => Console.WriteLine("DeviceLost");
+        point.Advise(sink, out sink.m_dwCookie);
+        var button = (VCDButtonProperty)new VCDPropertyItemsClass().FindInterface("Trigger:Software Trigger:Button");
+        button.Push();
+        StandInUnplug();
+        point.Unadvise(sink.m_dwCookie);
+        button.Push();
+        Console.WriteLine("after Unadvise, a push raised nothing");
+        var mediaStreamSink = new MediaStreamSinkClass();
+        mediaStreamSink.Attach(control);
+        ((IBaseSink)mediaStreamSink).Attach(control);
+        Console.WriteLine("MediaStreamSink attached to the control through IMediaStreamSink and IBaseSink");
+        try {
+            mediaStreamSink.Attach(IntPtr.Zero);
+        } catch (Exception e) {
+            Console.WriteLine("Attach(IntPtr.Zero) refused: " + e.GetType().Name + " 0x" + e.HResult.ToString("X8"));
+        }
     }
 
     static void Frames(string folder) {

@@ -520,4 +520,63 @@ namespace ICImagingControl3 {
     /// </summary>
     [ComVisible(false)]
     public delegate void _IICImagingControlEvents_OverlayUpdateEventHandler([In()] [MarshalAs(UnmanagedType.Interface)] OverlayBitmap Overlay, [In()] double SampleStartTime, [In()] double SampleEndTime);
+    
+    /// <summary>
+    /// The event sink: advised on the component's connection point for _IICImagingControlEvents,
+    /// it forwards each event call to its delegate when that is set. m_dwCookie holds what Advise
+    /// returned, for Unadvise.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class _IICImagingControlEvents_SinkHelper : _IICImagingControlEvents {
+        
+        public _IICImagingControlEvents_MouseDownEventHandler m_MouseDownDelegate;
+        
+        public _IICImagingControlEvents_MouseUpEventHandler m_MouseUpDelegate;
+        
+        public _IICImagingControlEvents_MouseMoveEventHandler m_MouseMoveDelegate;
+        
+        public _IICImagingControlEvents_ImageAvailableEventHandler m_ImageAvailableDelegate;
+        
+        public _IICImagingControlEvents_DeviceLostEventHandler m_DeviceLostDelegate;
+        
+        public _IICImagingControlEvents_OnHScrollEventHandler m_OnHScrollDelegate;
+        
+        public _IICImagingControlEvents_OnVScrollEventHandler m_OnVScrollDelegate;
+        
+        public _IICImagingControlEvents_OverlayUpdateEventHandler m_OverlayUpdateDelegate;
+        
+        public int m_dwCookie;
+        
+        public void MouseDown(int Button, int Shift, short XPos, short YPos) {
+            m_MouseDownDelegate?.Invoke(Button, Shift, XPos, YPos);
+        }
+        
+        public void MouseUp(int Button, int Shift, short XPos, short YPos) {
+            m_MouseUpDelegate?.Invoke(Button, Shift, XPos, YPos);
+        }
+        
+        public void MouseMove(int Button, int Shift, short XPos, short YPos) {
+            m_MouseMoveDelegate?.Invoke(Button, Shift, XPos, YPos);
+        }
+        
+        public void ImageAvailable(int BufferIndex) {
+            m_ImageAvailableDelegate?.Invoke(BufferIndex);
+        }
+        
+        public void DeviceLost() {
+            m_DeviceLostDelegate?.Invoke();
+        }
+        
+        public void OnHScroll(int XPos, int YPos) {
+            m_OnHScrollDelegate?.Invoke(XPos, YPos);
+        }
+        
+        public void OnVScroll(int XPos, int YPos) {
+            m_OnVScrollDelegate?.Invoke(XPos, YPos);
+        }
+        
+        public void OverlayUpdate(OverlayBitmap Overlay, double SampleStartTime, double SampleEndTime) {
+            m_OverlayUpdateDelegate?.Invoke(Overlay, SampleStartTime, SampleEndTime);
+        }
+    }
 }

@@ -1,7 +1,11 @@
 /* A plain stand-in for the camera component's COM server and its camera; not the component.
  * Built into libole32.so, where Mono looks for "ole32.dll" when code does `new` on a ComImport
  * class: CoCreateInstance answers the component's creatable classes over one simulated camera.
- * Objects are dual: IUnknown's 3 slots, IDispatch's 4 (E_NOTIMPL), then the declared members. */
+ * Objects are dual: IUnknown's 3 slots, IDispatch's 4 (E_NOTIMPL), then the declared members.
+ * StandInControl() gives the control, a connection point container for _IICImagingControlEvents;
+ * StandInUnplug() raises DeviceLost. Mono's COM-callable wrapper doesn't implement
+ * IDispatch::Invoke, so events are called through the sink's vtable: slot 7 + the event's place in
+ * the interface. Mouse and scroll events need a display window and are never raised. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -23,12 +27,18 @@ enum { VT_EMPTY = 0, VT_BSTR = 8, VT_DISPATCH = 9, VT_I8 = 20 };
 #define E_FAIL ((HRESULT)0x80004005)
 #define E_UNEXPECTED ((HRESULT)0x8000FFFF)
 #define E_INVALIDARG ((HRESULT)0x80070057)
+#define CONNECT_E_NOCONNECTION ((HRESULT)0x80040200)
+#define CONNECT_E_ADVISELIMIT ((HRESULT)0x80040201)
 #define REGDB_E_CLASSNOTREG ((HRESULT)0x80040154)
 
 /* the component's GUIDs: E0110BE7-EBF0-4612-B2F8-817194557Exx and the VCD family */
 #define IC(x, y) {0xE0110BE7, 0xEBF0, 0x4612, {0xB2, 0xF8, 0x81, 0x71, 0x94, 0x55, x, y}}
 #define VCD(a, y) {a, 0xBFE1, 0x4083, {0xAD, 0xA1, 0xBE, 0x70, 0x3F, 0x4B, 0x8E, y}}
 #define SYS(a) {a, 0, 0, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}}
+#define CP(a) {a, 0xBAB4, 0x101A, {0xB6, 0x9C, 0, 0xAA, 0, 0x34, 0x1D, 7}}
+static const GUID IID_IConnectionPointContainer = CP(0xB196B284), IID_IConnectionPoint = CP(0xB196B286),
+    IID_Events = IC(0x7D, 0xE9), CLSID_MediaStreamSink = IC(0x7E, 0x19), IID_MediaStreamSink = IC(0x7E, 0x18),
+    IID_BaseSink = IC(0x7E, 0x17);
 static const GUID IID_IUnknown = SYS(0), IID_IDispatch = SYS(0x20400), IID_IEnumVARIANT = SYS(0x20404),
     CLSID_VideoFormats = IC(0x7E, 0x05), IID_VideoFormats = IC(0x7E, 0x04),
     CLSID_VideoNorms = IC(0x7E, 0x09), IID_VideoNorms = IC(0x7E, 0x08),
@@ -55,6 +65,7 @@ struct O {
     int val;            /* also a buffer's index in the ring */
     uint32_t *px;       /* image buffers and the overlay: W x H pixels 0x00RRGGBB, top row first */
     int locks;
+    void *target;       /* a media stream sink's attached target */
 };
 
 /* the camera */
@@ -289,10 +300,46 @@ static O *collection(void **vt, const GUID **iid, int depth) {   /* every item, 
     return o;
 }
 
+/* Events: the sinks advised on the control's connection point */
+#define SINKS 16
+static void *sinks[SINKS];
+#define RAISE(slot, type, ...) \
+    for (int s = 0; s < SINKS; s++) \
+        if (sinks[s]) ((HRESULT(*) type)(*(void ***)sinks[s])[7 + slot])(sinks[s], ##__VA_ARGS__)
+static HRESULT Advise(O *o, void *unknown, uint32_t *cookie) {
+    int s = 0;
+    while (s < SINKS && sinks[s]) s++;
+    if (s == SINKS) return CONNECT_E_ADVISELIMIT;
+    HRESULT hr = ((HRESULT(*)(void *, const GUID *, void **))(*(void ***)unknown)[0])(unknown, &IID_Events, &sinks[s]);
+    *cookie = hr ? 0 : s + 1;
+    return hr;
+}
+static HRESULT Unadvise(O *o, uint32_t cookie) {
+    if (cookie < 1 || cookie > SINKS || !sinks[cookie - 1]) return CONNECT_E_NOCONNECTION;
+    Release(sinks[cookie - 1]), sinks[cookie - 1] = 0;
+    return S_OK;
+}
+static void *vtPoint[] = {UNKNOWN, (void *)NotImpl, (void *)NotImpl, (void *)Advise, (void *)Unadvise, (void *)NotImpl};
+static const GUID *idPoint[] = {&IID_IConnectionPoint, 0}, *idControl[] = {&IID_IConnectionPointContainer, 0};
+static O *control, *point;
+static HRESULT FindConnectionPoint(O *o, const GUID *iid, O **out) {
+    *out = memcmp(iid, &IID_Events, sizeof(GUID)) ? 0 : point;
+    return *out ? AddRef(point), S_OK : CONNECT_E_NOCONNECTION;
+}
+static void *vtControl[] = {UNKNOWN, (void *)NotImpl, (void *)FindConnectionPoint};
+void *StandInControl(void) {
+    camera();
+    if (!control) control = node(vtControl, idControl, 0, 0, 0), point = node(vtPoint, idPoint, 0, 0, 0);
+    AddRef(control);
+    return control;
+}
+void StandInUnplug(void) { RAISE(4, (void *)); }
+
 /* Frames: Push on the software trigger renders frame n into the next unlocked buffer of the ring */
 static int frame, newest = -1;
 static HRESULT Push(O *o) {
     int brightness = find(items, nitems, "Brightness:Value:Range", 2, 0)->val, b = newest, i = 0;
+    RAISE(7, (void *, O *, double, double), overlay, frame / 30.0, (frame + 1) / 30.0);
     for (; i < RING && ring[b = (newest + 1 + i) % RING]->locks; i++) {}
     if (i < RING) {   /* with every buffer locked the frame is dropped */
         for (int y = 0; y < H; y++)
@@ -301,6 +348,7 @@ static HRESULT Push(O *o) {
                 ring[b]->px[y * W + x] = over ? over & 0xFFFFFF : ((x + 4 * frame) & 255) << 16 | ((y + 4 * frame) & 255) << 8 | (brightness & 255);
             }
         newest = b;
+        RAISE(3, (void *, int), b);
     }
     frame++;
     return S_OK;
@@ -400,6 +448,9 @@ static HRESULT DrawSolidRect(O *o, int c, int x0, int y0, int x1, int y1) { shap
 static HRESULT DrawFrameRect(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 0, 1); return S_OK; }
 static HRESULT DrawSolidEllipse(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 1, 0); return S_OK; }
 static HRESULT DrawFrameEllipse(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 1, 1); return S_OK; }
+static HRESULT Attach(O *o, void *target) { return target ? o->target = target, S_OK : E_POINTER; }
+static void *vtSink[] = {DISPATCH, (void *)Attach};
+static const GUID *idSink[] = {&IID_IDispatch, &IID_MediaStreamSink, &IID_BaseSink, 0};
 static void *vtOverlay[] = {DISPATCH, (void *)GetDC, (void *)ReleaseDC, (void *)DrawText, (void *)DrawLine,
     (void *)DrawSolidRect, (void *)Fill, (void *)DrawFrameRect, (void *)DrawSolidEllipse, (void *)DrawFrameEllipse};
 
@@ -415,6 +466,7 @@ HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t ctx, const GUI
         camera();
         o = make(vtBuffers, idBuffers), o->n = RING, o->kid = malloc(sizeof ring), memcpy(o->kid, ring, sizeof ring);
     } else if (!memcmp(clsid, &CLSID_Overlay, sizeof(GUID))) camera(), o = overlay, AddRef(o);
+    else if (!memcmp(clsid, &CLSID_MediaStreamSink, sizeof(GUID))) o = make(vtSink, idSink);
     *pv = 0;
     if (!o) return REGDB_E_CLASSNOTREG;
     HRESULT hr = QueryInterface(o, iid, pv);

@@ -6,7 +6,7 @@ using ICImagingControl3;
 using Xunit;
 
 public class FrameTests {
-    static readonly VCDButtonProperty Trigger = (VCDButtonProperty)new VCDPropertyItemsClass().FindInterface("Trigger:Software Trigger:Button");
+    internal static readonly VCDButtonProperty Trigger = (VCDButtonProperty)new VCDPropertyItemsClass().FindInterface("Trigger:Software Trigger:Button");
     readonly ImageBuffer[] buffers = new ImageBuffersClass().Cast<ImageBuffer>().ToArray();
     readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
