@@ -5,7 +5,8 @@
  * StandInControl() gives the control, a connection point container for _IICImagingControlEvents;
  * StandInUnplug() raises DeviceLost. Mono's COM-callable wrapper doesn't implement
  * IDispatch::Invoke, so events are called through the sink's vtable: slot 7 + the event's place in
- * the interface. Mouse and scroll events need a display window and are never raised. */
+ * the interface. Mouse and scroll events need a display window and are never raised.
+ * Mono can't marshal a SAFEARRAY here: GetImageData gives the pixels' address as a VT_I8. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -36,10 +37,8 @@ enum { VT_EMPTY = 0, VT_BSTR = 8, VT_DISPATCH = 9, VT_I8 = 20 };
 #define VCD(a, y) {a, 0xBFE1, 0x4083, {0xAD, 0xA1, 0xBE, 0x70, 0x3F, 0x4B, 0x8E, y}}
 #define SYS(a) {a, 0, 0, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}}
 #define CP(a) {a, 0xBAB4, 0x101A, {0xB6, 0x9C, 0, 0xAA, 0, 0x34, 0x1D, 7}}
-static const GUID IID_IConnectionPointContainer = CP(0xB196B284), IID_IConnectionPoint = CP(0xB196B286),
-    IID_Events = IC(0x7D, 0xE9), CLSID_MediaStreamSink = IC(0x7E, 0x19), IID_MediaStreamSink = IC(0x7E, 0x18),
-    IID_BaseSink = IC(0x7E, 0x17);
 static const GUID IID_IUnknown = SYS(0), IID_IDispatch = SYS(0x20400), IID_IEnumVARIANT = SYS(0x20404),
+    IID_IConnectionPointContainer = CP(0xB196B284), IID_IConnectionPoint = CP(0xB196B286),
     CLSID_VideoFormats = IC(0x7E, 0x05), IID_VideoFormats = IC(0x7E, 0x04),
     CLSID_VideoNorms = IC(0x7E, 0x09), IID_VideoNorms = IC(0x7E, 0x08),
     CLSID_InputChannels = IC(0x7E, 0x0D), IID_InputChannels = IC(0x7E, 0x0C),
@@ -49,7 +48,8 @@ static const GUID IID_IUnknown = SYS(0), IID_IDispatch = SYS(0x20400), IID_IEnum
     IID_VCDInterface = VCD(0x99B44938, 5), IID_Range = VCD(0x99B44940, 3), IID_Switch = VCD(0x99B44940, 4),
     IID_Button = VCD(0x99B44940, 5), IID_MapStrings = VCD(0x99B44940, 6), IID_AbsoluteValue = VCD(0x99B44940, 8),
     CLSID_ImageBuffers = IC(0x7D, 0xFD), IID_ImageBuffers = IC(0x7D, 0xFC), IID_ImageBuffer = IC(0x7D, 0xFA),
-    CLSID_Overlay = IC(0x7E, 0x15), IID_Overlay = IC(0x7E, 0x14);
+    CLSID_Overlay = IC(0x7E, 0x15), IID_Overlay = IC(0x7E, 0x14), IID_Events = IC(0x7D, 0xE9),
+    CLSID_MediaStreamSink = IC(0x7E, 0x19), IID_MediaStreamSink = IC(0x7E, 0x18), IID_BaseSink = IC(0x7E, 0x17);
 
 /* One object layout for every class: the vtable first, then what its class uses. */
 typedef struct O O;
@@ -303,20 +303,21 @@ static O *collection(void **vt, const GUID **iid, int depth) {   /* every item, 
 /* Events: the sinks advised on the control's connection point */
 #define SINKS 16
 static void *sinks[SINKS];
-#define RAISE(slot, type, ...) \
+#define CALL(p, slot, type, ...) ((HRESULT(*) type)(*(void ***)(p))[slot])(p, ##__VA_ARGS__)
+#define RAISE(event, type, ...) \
     for (int s = 0; s < SINKS; s++) \
-        if (sinks[s]) ((HRESULT(*) type)(*(void ***)sinks[s])[7 + slot])(sinks[s], ##__VA_ARGS__)
+        if (sinks[s]) CALL(sinks[s], 7 + event, type, ##__VA_ARGS__)
 static HRESULT Advise(O *o, void *unknown, uint32_t *cookie) {
     int s = 0;
     while (s < SINKS && sinks[s]) s++;
     if (s == SINKS) return CONNECT_E_ADVISELIMIT;
-    HRESULT hr = ((HRESULT(*)(void *, const GUID *, void **))(*(void ***)unknown)[0])(unknown, &IID_Events, &sinks[s]);
+    HRESULT hr = CALL(unknown, 0, (void *, const GUID *, void **), &IID_Events, &sinks[s]);
     *cookie = hr ? 0 : s + 1;
     return hr;
 }
 static HRESULT Unadvise(O *o, uint32_t cookie) {
     if (cookie < 1 || cookie > SINKS || !sinks[cookie - 1]) return CONNECT_E_NOCONNECTION;
-    Release(sinks[cookie - 1]), sinks[cookie - 1] = 0;
+    CALL(sinks[cookie - 1], 2, (void *)), sinks[cookie - 1] = 0;
     return S_OK;
 }
 static void *vtPoint[] = {UNKNOWN, (void *)NotImpl, (void *)NotImpl, (void *)Advise, (void *)Unadvise, (void *)NotImpl};
@@ -388,7 +389,6 @@ static HRESULT SaveAsJpeg(O *o, BSTR name, int quality) {
     free(rgb);
     return ok ? S_OK : E_FAIL;
 }
-/* Mono can't marshal a SAFEARRAY here: the pixels' address travels as a VT_I8 */
 static HRESULT GetImageData(O *o, VARIANT *v) {
     memset(v, 0, sizeof *v);
     v->vt = VT_I8, v->ll = (intptr_t)o->px;
@@ -448,11 +448,13 @@ static HRESULT DrawSolidRect(O *o, int c, int x0, int y0, int x1, int y1) { shap
 static HRESULT DrawFrameRect(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 0, 1); return S_OK; }
 static HRESULT DrawSolidEllipse(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 1, 0); return S_OK; }
 static HRESULT DrawFrameEllipse(O *o, int c, int x0, int y0, int x1, int y1) { shape(c, x0, y0, x1, y1, 1, 1); return S_OK; }
+static void *vtOverlay[] = {DISPATCH, (void *)GetDC, (void *)ReleaseDC, (void *)DrawText, (void *)DrawLine,
+    (void *)DrawSolidRect, (void *)Fill, (void *)DrawFrameRect, (void *)DrawSolidEllipse, (void *)DrawFrameEllipse};
+
+/* The media stream sink keeps what it is attached to */
 static HRESULT Attach(O *o, void *target) { return target ? o->target = target, S_OK : E_POINTER; }
 static void *vtSink[] = {DISPATCH, (void *)Attach};
 static const GUID *idSink[] = {&IID_IDispatch, &IID_MediaStreamSink, &IID_BaseSink, 0};
-static void *vtOverlay[] = {DISPATCH, (void *)GetDC, (void *)ReleaseDC, (void *)DrawText, (void *)DrawLine,
-    (void *)DrawSolidRect, (void *)Fill, (void *)DrawFrameRect, (void *)DrawSolidEllipse, (void *)DrawFrameEllipse};
 
 HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t ctx, const GUID *iid, void **pv) {
     O *o = 0;
