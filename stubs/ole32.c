@@ -414,7 +414,9 @@ static void *vtBuffer[] = {DISPATCH, (void *)SaveImage, (void *)GetImageData, (v
 static void *vtBuffers[] = {DISPATCH, (void *)GetEnumerator};
 static const GUID *idBuffers[] = {&IID_IDispatch, &IID_ImageBuffers, 0};
 
-/* The overlay: colour 0 is transparent; shapes take the corners (x0, y0)-(x1, y1), both drawn */
+/* The overlay: one canvas, drawn on through every overlay object (each `new` gets its own, which Mono
+ * wraps as the class; the events pass the camera's). Colour 0 is transparent; shapes take the
+ * corners (x0, y0)-(x1, y1), both drawn. */
 static int dc, dcs;
 static HRESULT GetDC(O *o, int *handle) { *handle = dc = 0xDC00 + ++dcs; return S_OK; }
 static HRESULT ReleaseDC(O *o, int handle) { return dc && handle == dc ? dc = 0, S_OK : E_INVALIDARG; }
@@ -467,7 +469,7 @@ HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t ctx, const GUI
     else if (!memcmp(clsid, &CLSID_ImageBuffers, sizeof(GUID))) {
         camera();
         o = make(vtBuffers, idBuffers), o->n = RING, o->kid = malloc(sizeof ring), memcpy(o->kid, ring, sizeof ring);
-    } else if (!memcmp(clsid, &CLSID_Overlay, sizeof(GUID))) camera(), o = overlay, AddRef(o);
+    } else if (!memcmp(clsid, &CLSID_Overlay, sizeof(GUID))) camera(), o = make(vtOverlay, idOverlay);
     else if (!memcmp(clsid, &CLSID_MediaStreamSink, sizeof(GUID))) o = make(vtSink, idSink);
     *pv = 0;
     if (!o) return REGDB_E_CLASSNOTREG;
